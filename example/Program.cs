@@ -18,6 +18,7 @@ public static class Game
     public const float Step = 0.02f;
 
     static readonly Dictionary<string, string> shown = new Dictionary<string, string>();
+    static bool sceneLoaded;
 
     /// <summary>
     /// A new run of the program: it loads "Menu" and runs its first frame.
@@ -25,7 +26,11 @@ public static class Game
     public static string Start()
     {
         Engine.Reset();
-        Engine.BuildScene = Scenes.Build;
+        Engine.BuildScene = name =>
+        {
+            sceneLoaded = true;
+            Scenes.Build(name);
+        };
         Engine.Simulate = World.Step;
         shown.Clear();
         Engine.LoadScene("Menu");
@@ -41,7 +46,6 @@ public static class Game
     {
         var output = new StringBuilder();
         var words = command.Trim().Split(' ');
-        string scene = Engine.SceneName;
         if (words[0] == "wait" && words.Length == 2)
         {
             int frames = (int)Math.Round(float.Parse(words[1], CultureInfo.InvariantCulture) / Step);
@@ -62,7 +66,7 @@ public static class Game
         }
 
         // A new scene runs its Start before it is shown.
-        if (Engine.SceneName != scene && !Engine.IsQuit) _Frame(output);
+        if (sceneLoaded && !Engine.IsQuit) _Frame(output);
         if (Engine.IsQuit) output.Append("  quit\n");
         if (Engine.SceneName == "Game Play")
             output.Append(RectangleGenerator.materialModel ? "  model " + RectangleGenerator.materialModel.name + " at " + Format(RectangleGenerator.materialModel.transform.position) + "\n" : "  no model\n");
@@ -92,7 +96,7 @@ public static class Game
     static void _Frame(StringBuilder output)
     {
         World.Events.Clear();
-        string scene = Engine.SceneName;
+        sceneLoaded = false;
         Engine.Frame(Step);
         foreach (var line in World.Events) output.Append("  " + line + "\n");
 
@@ -104,7 +108,7 @@ public static class Game
         }
 
         // A scene that has just loaded is shown once its scripts have started.
-        if (Engine.SceneName != scene)
+        if (sceneLoaded)
         {
             shown.Clear();
             return;

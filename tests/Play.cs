@@ -40,6 +40,26 @@ static class Play
         return output.ToString();
     }
 
+    /// <summary>
+    /// A new run taken to "Game Play", with the tutorial already seen.
+    /// </summary>
+    public static string Round(string prefsFile = null)
+    {
+        Start(prefsFile);
+        CommonData.IsTutorialShowed = 1;
+        return Run("Action_Play", "Action_Play", "wait 0.2");
+    }
+
+    /// <summary>
+    /// Drops a block of that ore from the round's own template, as a tap does for the model's ore.
+    /// </summary>
+    public static GameObject Drop(string ore, float x, float y)
+    {
+        var generator = Find("Generator").GetComponent<RectangleGenerator>();
+        var template = (GameObject)typeof(RectangleGenerator).GetField(ore.ToLower() + "_Prefab").GetValue(generator);
+        return UnityEngine.Object.Instantiate(template, new Vector3(x, y), Quaternion.identity);
+    }
+
     public static GameObject Find(string name)
     {
         return Engine.Objects.First(o => o.name == name);
