@@ -28,7 +28,7 @@ public class Data : MonoBehaviour
     public static string UpdatingName { get; set; }
 
     /// <summary>
-    /// Only the scores reset here; Height, MaxHeight and Updating keep their values.
+    /// The scores and MaxHeight reset here for each round; Height and Updating keep their values.
     /// </summary>
     void Awake()
     {
@@ -41,6 +41,8 @@ public class Data : MonoBehaviour
         Score_Rubyes = 0;
         Score_Sapphires = 0;
         Score_Urans = 0;
+
+        MaxHeight = 0;
     }
 
     void Start()
@@ -51,7 +53,7 @@ public class Data : MonoBehaviour
 
     void Update()
     {
-        // MaxHeight only grows, and this class never resets it.
+        // MaxHeight only grows during a round; Awake resets it for the next one.
         if (MaxHeight < Height)
         {
             MaxHeight = Height;

@@ -163,7 +163,6 @@ public class LivesController : MonoBehaviour
             }
         }
 
-        // This path, all blocks off screen, shows the lose screen but does not call SetData.
         if (IsGameOver)
         {
             IsGameOver = false;
@@ -180,6 +179,8 @@ public class LivesController : MonoBehaviour
             loseCanvas.SetActive(true);
 
             SoluteTotal();
+
+            SetData();
         }
     }
 

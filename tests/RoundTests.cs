@@ -133,6 +133,10 @@ public class RoundTests
         // A block in its first fall does not count.
         Play.Drop("Gold", 0, 4);
         Assert.DoesNotContain("Height", Play.Run("wait 0.2"));
+
+        // The next round starts from max height 0.
+        Assert.Contains("Max Height: 0\n", Play.Run("Action_Restart"));
+        Assert.DoesNotContain("Max Height", Play.Run("wait 1"));
     }
 
     [Fact]
@@ -218,6 +222,10 @@ public class RoundTests
         // and is removed, and then the top middle one has 4.
         var left = GameObject.FindGameObjectsWithTag("Material Prefab");
         Assert.Equal("Coal 2D(Clone)", Assert.Single(left).name);
+
+        // The round's total, 50 a unit of max height 2, is added to the points.
+        Assert.Contains("Total: 100", output);
+        Assert.Contains("Points: 100\n", Play.Run("Action_Menu", "Action_Play"));
     }
 
     [Fact]
