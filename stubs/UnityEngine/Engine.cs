@@ -20,7 +20,8 @@ namespace UnityEngine
         /// <summary>
         /// Where PlayerPrefs keeps its values; tests point it at a temporary file.
         /// </summary>
-        public static string PrefsFile = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "unity3d", "PlayerPrefs.txt");
+        public static string PrefsFile = Path.Combine(
+            Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData, Environment.SpecialFolderOption.DoNotVerify), "unity3d", "PlayerPrefs.txt");
 
         /// <summary>
         /// Builds a scene by name, as its scene file would; set by the start program.
