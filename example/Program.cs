@@ -83,10 +83,11 @@ public static class Game
     /// </summary>
     static bool _Press(string handler)
     {
+        if (!handler.StartsWith("Action_")) return false;
         foreach (var behaviour in Engine.Objects.Where(o => o.activeSelf).SelectMany(o => o.GetComponents<MonoBehaviour>()))
         {
             var method = behaviour.GetType().GetMethod(handler, BindingFlags.Public | BindingFlags.Instance, Type.EmptyTypes);
-            if (method == null || !handler.StartsWith("Action_")) continue;
+            if (method == null) continue;
             method.Invoke(behaviour, BindingFlags.DoNotWrapExceptions, null, null, null);
             return true;
         }
