@@ -47,9 +47,10 @@ public class CheckHeight : MonoBehaviour
             }
         }
 
-        // 若紀錄高度大於當前高度，則儲存紀錄高度
-        if (CommonData.RecordHeight > Data.Height)
+        // 若紀錄高度小於當前高度，則更新並儲存紀錄高度
+        if (CommonData.RecordHeight < Data.Height)
         {
+            CommonData.RecordHeight = Data.Height;
             CommonData.SaveRecordHeight();
         }
 

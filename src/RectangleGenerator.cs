@@ -68,6 +68,10 @@ public class RectangleGenerator : MonoBehaviour
     private bool isRightDirection = true;
     private float shiftingSpeed = 0.03f;
 
+    // One time-seeded generator for the whole round; instances created in the same tick would
+    // repeat the same values.
+    private System.Random random = new System.Random();
+
     public static bool IsTouched { get; set; }
 
     void Start()
@@ -119,10 +123,6 @@ public class RectangleGenerator : MonoBehaviour
             // The next model spawns only 0.5 s after the last drop.
             if (Time.time - touchTime >= 0.5)
             {
-                // A new Random each frame is time-seeded; instances created in quick succession
-                // can repeat the same values.
-                System.Random random = new System.Random();
-
                 // Upper bound is exclusive, so ids 0 to 7 cover all eight materials.
                 currentMaterialId = random.Next(0, MATERIALS_COUNT);
 
@@ -184,8 +184,6 @@ public class RectangleGenerator : MonoBehaviour
 
     void GenerateModelPrefab(Vector3 position)
     {
-        System.Random random = new System.Random();
-
         if (random.Next(0, 2) == 0)
         {
             // Spawn x is a base of -1, 0 or 1, shifted by up to one unit either way.

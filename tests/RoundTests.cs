@@ -119,7 +119,8 @@ public class RoundTests
     [Fact]
     public void HeightShowsTheHighestSettledBlock()
     {
-        Play.Round();
+        string prefs = Play.NewPrefsFile();
+        Play.Round(prefs);
         Play.Drop("Coal", 0, 0);
         string output = Play.Run("wait 1");
         Assert.Contains("  Height: 1\n", output);
@@ -137,6 +138,11 @@ public class RoundTests
         // The next round starts from max height 0.
         Assert.Contains("Max Height: 0\n", Play.Run("Action_Restart"));
         Assert.DoesNotContain("Max Height", Play.Run("wait 1"));
+
+        // The record height is saved once reached, so quitting mid-round keeps it.
+        Play.Run("escape", "Action_Out");
+        Play.Start(prefs);
+        Assert.Equal(2f, CommonData.RecordHeight);
     }
 
     [Fact]
