@@ -18,7 +18,7 @@ public class FailTrigger : MonoBehaviour
         if (isFailed) return;
 
         isFailed = true;
-        LivesController.IsFiled = true;
+        LivesController.IsFailed = true;
     }
 
     void OnBecameInvisible()

@@ -31,7 +31,7 @@ public class LivesController : MonoBehaviour
     /// </summary>
     short lives;
 
-    public static bool IsFiled { get; set; }
+    public static bool IsFailed { get; set; }
     public static bool IsGameOver { get; set; }
 
     float score_Diamonds;
@@ -59,13 +59,13 @@ public class LivesController : MonoBehaviour
         // 100 gives 300, reached after 60 frames.
         if (loseCanvas.activeSelf)
         {
-            bool isMAx = true;
+            bool isMax = true;
 
             // Steps of 5 can overshoot a target that is not a multiple of 5; the label shows the
             // overshoot.
             if (score_Diamonds < Data.Score_Diamonds * 100)
             {
-                isMAx = false;
+                isMax = false;
 
                 score_Diamonds += 5;
                 text_Diamonds.text = (int)score_Diamonds + "";
@@ -73,72 +73,72 @@ public class LivesController : MonoBehaviour
 
             if (score_Coals < Data.Score_Coals * 5)
             {
-                isMAx = false;
+                isMax = false;
 
                 score_Coals += 5;
                 text_Coals.text = (int)score_Coals + "";
             }
             if (score_Coppers < Data.Score_Coppers * 7)
             {
-                isMAx = false;
+                isMax = false;
 
                 score_Coppers += 5;
                 text_Copper.text = (int)score_Coppers + "";
             }
             if (score_Golds < Data.Score_Golds * 70)
             {
-                isMAx = false;
+                isMax = false;
 
                 score_Golds += 5;
                 text_Gold.text = (int)score_Golds + "";
             }
             if (score_Irons < Data.Score_Irons * 15)
             {
-                isMAx = false;
+                isMax = false;
 
                 score_Irons += 5;
                 text_Iron.text = (int)score_Irons + "";
             }
             if (score_Rubyes < Data.Score_Rubyes * 55)
             {
-                isMAx = false;
+                isMax = false;
 
                 score_Rubyes += 5;
                 text_Ruby.text = (int)score_Rubyes + "";
             }
             if (score_Sapphires < Data.Score_Sapphires * 30)
             {
-                isMAx = false;
+                isMax = false;
 
                 score_Sapphires += 5;
                 text_Sapphire.text = (int)score_Sapphires + "";
             }
             if (score_Urans < Data.Score_Urans * 77)
             {
-                isMAx = false;
+                isMax = false;
 
                 score_Urans += 5;
                 text_Uran.text = (int)score_Urans + "";
             }
             if (score_Height < Data.MaxHeight * 50)
             {
-                isMAx = false;
+                isMax = false;
 
                 score_Height += 5;
                 text_HeightScore.text = (int)score_Height + "";
             }
 
             // The total appears only after every counter has reached its target.
-            if (isMAx)
+            if (isMax)
             { 
                 text_Total.text = total + "";
             }
         }
 
-        if (IsFiled)
+        if (IsFailed)
         {
             // Consume the flag so one floor hit costs only one life.
-            IsFiled = false;
+            IsFailed = false;
 
             if (lives > 0)
             {
@@ -157,7 +157,7 @@ public class LivesController : MonoBehaviour
                 loseCanvas.SetActive(true);
 
                 // The total must be computed before SetData, which adds it to the saved score.
-                SoluteTotal();
+                ComputeTotal();
 
                 SetData();
             }
@@ -178,13 +178,13 @@ public class LivesController : MonoBehaviour
 
             loseCanvas.SetActive(true);
 
-            SoluteTotal();
+            ComputeTotal();
 
             SetData();
         }
     }
 
-    void SoluteTotal()
+    void ComputeTotal()
     {
         // Weights: diamond 100, coal 5, copper 7, gold 70, iron 15, ruby 55, sapphire 30, uranium
         // 77, height 50; the cast truncates the fractional part.

@@ -87,7 +87,7 @@ public class RectangleGenerator : MonoBehaviour
 
         CheckTouching();
 
-        CheckLoose();
+        CheckLose();
 
         //Generate Model
 
@@ -157,7 +157,7 @@ public class RectangleGenerator : MonoBehaviour
         }
     }
 
-    void CheckLoose()
+    void CheckLose()
     {
         // Stop checking once game over is flagged, so the flag is raised only once.
         if (LivesController.IsGameOver) return;
@@ -165,7 +165,7 @@ public class RectangleGenerator : MonoBehaviour
         // The check applies only after the floor has scrolled out of view.
         if (!floor.GetComponent<FloorController>().isInvisible) return;
 
-        bool isFaild = true;
+        bool isFailed = true;
 
         var materials = GameObject.FindGameObjectsWithTag("Material Prefab");
 
@@ -173,10 +173,10 @@ public class RectangleGenerator : MonoBehaviour
         {
             // Any block still visible keeps the round going; with no blocks at all the round is
             // lost.
-            if (!material.GetComponent<FailTrigger>().isInvisible) isFaild = false;
+            if (!material.GetComponent<FailTrigger>().isInvisible) isFailed = false;
         }
 
-        if (isFaild)
+        if (isFailed)
         {
             LivesController.IsGameOver = true;
         }

@@ -206,7 +206,7 @@ public class RoundTests
         Assert.Equal(459, CommonData.RecordScore);
 
         // A later floor hit finds the round already saved.
-        LivesController.IsFiled = true;
+        LivesController.IsFailed = true;
         Play.Run("wait 0.1");
         Assert.Equal(1459, CommonData.Score);
     }
