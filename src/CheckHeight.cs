@@ -33,7 +33,7 @@ public class CheckHeight : MonoBehaviour
         foreach (GameObject material in materials)
         {
             // 該 Prefab 是否不是初次生成
-            bool notFirstTime = !(material.GetComponent<CollisionChecker>().GetIsFirsttime());
+            bool notFirstTime = !(material.GetComponent<CollisionChecker>().GetIsFirstTime());
 
             // 若該 Prefab 不是初次生成
             if (notFirstTime)

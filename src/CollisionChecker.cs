@@ -18,7 +18,7 @@ public class CollisionChecker : MonoBehaviour
     private bool isFirstTime = true;
 
     // 取得是否為初次生成
-    public bool GetIsFirsttime()
+    public bool GetIsFirstTime()
     {
         return isFirstTime;
     }
@@ -44,8 +44,8 @@ public class CollisionChecker : MonoBehaviour
     private void OnCollisionEnter2D(Collision2D collision)
     {
         // Runs on every collision, but isCollideWithEqual limits each block to scoring once.
-        _DoItOnce();
-        _JustDoIt(collision);
+        _LandOnce();
+        _CheckEqualCollision(collision);
     }
 
     // 初始化
@@ -60,7 +60,7 @@ public class CollisionChecker : MonoBehaviour
     }
 
     // 僅執行一次
-    private void _DoItOnce()
+    private void _LandOnce()
     {
 
         // 若非初次
@@ -78,7 +78,7 @@ public class CollisionChecker : MonoBehaviour
     }
 
     // 實際操作（每次碰撞檢查）
-    private void _JustDoIt(Collision2D collision)
+    private void _CheckEqualCollision(Collision2D collision)
     {
         // 若尚未與同名者碰撞，且碰撞對象與自己同名，則……
         if (!isCollideWithEqual && gameObject.name.Equals(collision.collider.name))

@@ -65,7 +65,7 @@ public class Data : MonoBehaviour
         {
             Updating = false;
 
-            IgnotAnimation.Aminate(UpdatingName);
+            IgnotAnimation.Animate(UpdatingName);
             UpdatingName = string.Empty;
 
             // 刷新個分數數值

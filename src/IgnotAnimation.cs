@@ -52,9 +52,9 @@ public class IgnotAnimation : MonoBehaviour
     /// Matches by instantiated object name, so only clones whose names end in "(Clone)" trigger a
     /// pulse; any other name is ignored.
     /// </summary>
-    public static void Aminate(string UpdatingName)
+    public static void Animate(string updatingName)
     {
-        switch (UpdatingName)
+        switch (updatingName)
         {
             case "Diamond 2D(Clone)": { isDiamondExtention = true; } break;
 
