@@ -32,11 +32,8 @@ public class CheckHeight : MonoBehaviour
         // 2.0 + 4.49 = 6.49, which rounds to 6.5.
         foreach (GameObject material in materials)
         {
-            // 該 Prefab 是否不是初次生成
-            bool notFirstTime = !(material.GetComponent<CollisionChecker>().GetIsFirstTime());
-
             // 若該 Prefab 不是初次生成
-            if (notFirstTime)
+            if (!material.GetComponent<CollisionChecker>().GetIsFirstTime())
             {
                 // 若當前高度小於該 Prefab 之高度
                 if (Data.Height < material.transform.position.y + 4.49f)

@@ -57,7 +57,7 @@ public class CommonData : MonoBehaviour {
             // resets it to the default.
             RecordHeight = (float)PlayerPrefsHelper.Load("Record Height", RecordHeight.GetType());
         }
-        catch (PlayerPrefsException e)
+        catch (PlayerPrefsException)
         {
             // Save returns the value it stored, so this yields 0f. The key now exists, so the next
             // Load succeeds.
@@ -79,7 +79,7 @@ public class CommonData : MonoBehaviour {
         {
             IsTutorialShowed = (int)PlayerPrefsHelper.Load("Is Tutorial Showed", IsTutorialShowed.GetType());
         }
-        catch (PlayerPrefsException e)
+        catch (PlayerPrefsException)
         {
             // A missing key defaults to 0. Action_Tutorial3Ok is what stores 1.
             IsTutorialShowed = (int)PlayerPrefsHelper.Save("Is Tutorial Showed", 0);
@@ -98,7 +98,7 @@ public class CommonData : MonoBehaviour {
         {
             Score = (int)PlayerPrefsHelper.Load("Score", Score.GetType());
         }
-        catch (PlayerPrefsException e)
+        catch (PlayerPrefsException)
         {
             Score = (int)PlayerPrefsHelper.Save ("Score", 0);
         }
@@ -118,7 +118,7 @@ public class CommonData : MonoBehaviour {
 		{
 			LivesCount = (int)PlayerPrefsHelper.Load("Lives Count", LivesCount.GetType());
 		}
-		catch (PlayerPrefsException e)
+		catch (PlayerPrefsException)
 		{
             // Lives start at 3 on first run. Every other value here defaults to 0.
             LivesCount = (int)PlayerPrefsHelper.Save("Lives Count", 3);
@@ -146,7 +146,7 @@ public class CommonData : MonoBehaviour {
             // Only a missing key throws PlayerPrefsException. A stored value is returned as is.
             RecordScore = (int)PlayerPrefsHelper.Load("Record Score", RecordScore.GetType());
         }
-        catch (PlayerPrefsException e)
+        catch (PlayerPrefsException)
         {
             RecordScore = (int)PlayerPrefsHelper.Save("Record Score", 0);
         }
@@ -155,7 +155,7 @@ public class CommonData : MonoBehaviour {
         {
             RecordTime = (int)PlayerPrefsHelper.Load("Record Time", RecordTime.GetType());
         }
-        catch (PlayerPrefsException e)
+        catch (PlayerPrefsException)
         {
             RecordTime = (int)PlayerPrefsHelper.Save("Record Time", 0);
         }
@@ -164,7 +164,7 @@ public class CommonData : MonoBehaviour {
         {
             RecordDiamonds = (int)PlayerPrefsHelper.Load("Record Diamonds", RecordDiamonds.GetType());
         }
-        catch (PlayerPrefsException e)
+        catch (PlayerPrefsException)
         {
             RecordDiamonds = (int)PlayerPrefsHelper.Save("Record Diamonds", 0);
         }
@@ -173,7 +173,7 @@ public class CommonData : MonoBehaviour {
         {
             RecordCoals = (int)PlayerPrefsHelper.Load("Record Coals", RecordCoals.GetType());
         }
-        catch (PlayerPrefsException e)
+        catch (PlayerPrefsException)
         {
             RecordCoals = (int)PlayerPrefsHelper.Save("Record Coals", 0);
         }
@@ -182,7 +182,7 @@ public class CommonData : MonoBehaviour {
         {
             RecordCoppers = (int)PlayerPrefsHelper.Load("Record Coppers", RecordCoppers.GetType());
         }
-        catch (PlayerPrefsException e)
+        catch (PlayerPrefsException)
         {
             RecordCoppers = (int)PlayerPrefsHelper.Save("Record Coppers", 0);
         }
@@ -191,7 +191,7 @@ public class CommonData : MonoBehaviour {
         {
             RecordGolds = (int)PlayerPrefsHelper.Load("Record Golds", RecordGolds.GetType());
         }
-        catch (PlayerPrefsException e)
+        catch (PlayerPrefsException)
         {
             RecordGolds = (int)PlayerPrefsHelper.Save("Record Golds", 0);
         }
@@ -200,7 +200,7 @@ public class CommonData : MonoBehaviour {
         {
             RecordIron = (int)PlayerPrefsHelper.Load("Record Iron", RecordIron.GetType());
         }
-        catch (PlayerPrefsException e)
+        catch (PlayerPrefsException)
         {
             RecordIron = (int)PlayerPrefsHelper.Save("Record Iron", 0);
         }
@@ -209,7 +209,7 @@ public class CommonData : MonoBehaviour {
         {
             RecordRuby = (int)PlayerPrefsHelper.Load("Record Ruby", RecordRuby.GetType());
         }
-        catch (PlayerPrefsException e)
+        catch (PlayerPrefsException)
         {
             RecordRuby = (int)PlayerPrefsHelper.Save("Record Ruby", 0);
         }
@@ -218,7 +218,7 @@ public class CommonData : MonoBehaviour {
         {
             RecordSapphire = (int)PlayerPrefsHelper.Load("Record Sapphire", RecordSapphire.GetType());
         }
-        catch (PlayerPrefsException e)
+        catch (PlayerPrefsException)
         {
             RecordSapphire = (int)PlayerPrefsHelper.Save("Record Sapphire", 0);
         }
@@ -227,7 +227,7 @@ public class CommonData : MonoBehaviour {
         {
             RecordUran = (int)PlayerPrefsHelper.Load("Record Uran", RecordUran.GetType());
         }
-        catch (PlayerPrefsException e)
+        catch (PlayerPrefsException)
         {
             RecordUran = (int)PlayerPrefsHelper.Save("Record Uran", 0);
         }
