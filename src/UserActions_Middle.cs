@@ -78,8 +78,8 @@ public class UserActions_Middle : MonoBehaviour
 
     public void Action_Watch()
     {
-         // The callback is replaced on each press, so only this screen's reward handler is active.
-         AdsController.Instance().onVideoFinished = new AdsController.OnVideoFinished(_AfterShow);
+        // The callback is replaced on each press, so only this screen's reward handler is active.
+        AdsController.Instance().onVideoFinished = _AfterShow;
         AdsController.Instance().TryToShowVideoBanner();
     }
 
